@@ -12,7 +12,11 @@ namespace GameAnalyticsSDK
         public static bool? AdvertisingIdTrackingEnabled { get; private set; }
         public static bool? EventSubmissionEnabled { get; private set; }
         public static IDictionary<string, object> GlobalCustomEventFields { get; private set; }
-        public static bool Initialized { get; private set; }
+
+        /// <summary>
+        /// Settable so that a test can clear it before the run it checks.
+        /// </summary>
+        public static bool Initialized { get; set; }
 
         public static void SetCustomId(string customId)
         {
