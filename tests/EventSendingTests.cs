@@ -64,13 +64,14 @@ namespace Mosaic.Analytics.Runtime.Tests
         }
 
         [Fact]
-        public void SendEvent_FallsBackToTheFirstSenderWhoseCanSendAccepts_ElseDropsTheEvent()
+        public void SendEvent_FallsBackToTheFirstSenderWhoseCanSendAccepts_PassingNullSenders_ElseDropsTheEvent()
         {
             var client = new MetrixClient();
             var acceptsNothing = new RecordingSender();
             var firstAccepting = new RecordingSender(typeof(AdWatched));
             var laterAccepting = new RecordingSender(typeof(AdWatched));
             var ad = new AdWatched();
+            client.EventHandler.RegisterEventSender<AdWatched>(null);
             client.EventHandler.RegisterEventSender<LevelCompleted>(acceptsNothing);
 
             client.EventHandler.SendEvent(new AdWatched());

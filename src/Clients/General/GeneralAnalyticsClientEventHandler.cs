@@ -47,13 +47,13 @@ namespace Mosaic.Analytics.Runtime.Clients.General
         private bool CanSend(IAnalyticEvent evt, out IAnalyticEventSender sender)
         {
             // A null entry registered for the type falls through to the scan rather than counting
-            // as a match.
+            // as a match; the scan passes over null entries.
             if (SenderMap.TryGetValue(evt.GetType(), out sender) && sender != null)
             {
                 return true;
             }
 
-            sender = SenderMap.Values.FirstOrDefault(x => x.CanSend(evt));
+            sender = SenderMap.Values.FirstOrDefault(x => x != null && x.CanSend(evt));
             return sender != null;
         }
     }
