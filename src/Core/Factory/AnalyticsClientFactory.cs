@@ -23,9 +23,8 @@ namespace Mosaic.Analytics.Runtime.Core.Factory
             switch (method)
             {
                 case AnalyticsMethod.GameAnalytics:
-                    var gameAnalyticsConfig = config as GameAnalyticsConfig;
                     // A null config also fails this check, so every created client has a config.
-                    if (config is not GameAnalyticsConfig)
+                    if (config is not GameAnalyticsConfig gameAnalyticsConfig)
                     {
                         throw new ArgumentException("[Mosaic Analytics] Config type must match the Analytics method.");
                     }
@@ -34,8 +33,7 @@ namespace Mosaic.Analytics.Runtime.Core.Factory
                     break;
 
                 case AnalyticsMethod.Metrix:
-                    var metrixConfig = config as MetrixConfig;
-                    if (config is not MetrixConfig)
+                    if (config is not MetrixConfig metrixConfig)
                     {
                         throw new ArgumentException("[Mosaic Analytics] Config type must match the Analytics method.");
                     }
